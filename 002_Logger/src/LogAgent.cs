@@ -154,7 +154,7 @@ namespace Logger
                 Windows.Web.Http.HttpStringContent postContent = new Windows.Web.Http.HttpStringContent(logString);
                 postContent.Headers.ContentType = new Windows.Web.Http.Headers.HttpMediaTypeHeaderValue("application/json");
 
-                Uri resourceUri = new Uri(LogApiUrl);
+                Uri resourceUri = new Uri(Environment.GetEnvironmentVariable("LOGRT_API_URL") ?? LogApiUrl);
 
                 //Send POST request.
                 var httpResponse = await httpClient.PostAsync(resourceUri, postContent);
