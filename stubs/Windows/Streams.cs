@@ -49,3 +49,40 @@ namespace Windows.Storage.Streams
         }
     }
 }
+
+namespace Windows.Storage.Streams
+{
+    public interface IRandomAccessStream : IDisposable
+    {
+    }
+
+    public interface IRandomAccessStreamWithContentType : IRandomAccessStream
+    {
+    }
+
+    /// <summary>A random access stream over a file.</summary>
+    internal sealed class RandomAccessFileStream : IRandomAccessStreamWithContentType
+    {
+        internal readonly global::System.IO.Stream Stream;
+
+        internal RandomAccessFileStream(global::System.IO.Stream stream)
+        {
+            Stream = stream;
+        }
+
+        public void Dispose()
+        {
+            Stream.Dispose();
+        }
+    }
+
+    public sealed class RandomAccessStreamReference
+    {
+        internal RandomAccessFileStream Stream;
+
+        public static RandomAccessStreamReference CreateFromStream(IRandomAccessStream stream)
+        {
+            return new RandomAccessStreamReference { Stream = (RandomAccessFileStream)stream };
+        }
+    }
+}

@@ -35,7 +35,6 @@ namespace HowOld.Tests
         {
             if (server.IsListening)
                 server.Stop();
-            Environment.SetEnvironmentVariable("LOGRT_API_URL", null);
         }
 
         void StartServer()

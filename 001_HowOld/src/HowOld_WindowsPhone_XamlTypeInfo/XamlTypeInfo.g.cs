@@ -1,5 +1,23 @@
 #pragma warning disable 1591
 
+namespace HowOld
+{
+    public partial class App : global::Windows.UI.Xaml.Markup.IXamlMetadataProvider
+    {
+        private global::HowOld.HowOld_WindowsPhone_XamlTypeInfo.XamlTypeInfoProvider _provider;
+
+        public global::Windows.UI.Xaml.Markup.IXamlType GetXamlType(global::System.Type type)
+        {
+            if(_provider == null)
+            {
+                _provider = new global::HowOld.HowOld_WindowsPhone_XamlTypeInfo.XamlTypeInfoProvider();
+            }
+            return _provider.GetXamlTypeByType(type);
+        }
+    }
+}
+
+
 namespace HowOld.HowOld_WindowsPhone_XamlTypeInfo
 {
     using System;
@@ -776,6 +794,132 @@ namespace HowOld.HowOld_WindowsPhone_XamlTypeInfo
                 break;
             }
             return xamlMember;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks","4.0.0.0")]
+    internal delegate object Activator();
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks","4.0.0.0")]
+    internal delegate void AddToCollection(object instance, object item);
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks","4.0.0.0")]
+    internal delegate void AddToDictionary(object instance, object key, object item);
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks","4.0.0.0")]
+    internal delegate object Getter(object instance);
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks","4.0.0.0")]
+    internal delegate void Setter(object instance, object value);
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks","4.0.0.0")]
+    [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    internal class XamlSystemBaseType : IXamlType
+    {
+        string _fullName;
+        Type _underlyingType;
+
+        public XamlSystemBaseType(string fullName, Type underlyingType)
+        {
+            _fullName = fullName;
+            _underlyingType = underlyingType;
+        }
+
+        public string FullName { get { return _fullName; } }
+
+        public Type UnderlyingType { get { return _underlyingType; } }
+
+        virtual public IXamlMember GetMember(string name) { throw new NotImplementedException(); }
+        virtual public object ActivateInstance() { throw new NotImplementedException(); }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks","4.0.0.0")]
+    [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    internal class XamlUserType : XamlSystemBaseType
+    {
+        XamlTypeInfoProvider _provider;
+        Dictionary<string, string> _memberNames;
+
+        public XamlUserType(XamlTypeInfoProvider provider, string fullName, Type fullType, IXamlType baseType)
+            :base(fullName, fullType)
+        {
+            _provider = provider;
+            BaseType = baseType;
+        }
+
+        public IXamlType BaseType { get; private set; }
+        public bool IsReturnTypeStub { get; private set; }
+        public bool IsLocalType { get; private set; }
+
+        override public object ActivateInstance()
+        {
+            return Activator(); 
+        }
+
+        override public IXamlMember GetMember(string name)
+        {
+            if (_memberNames == null)
+            {
+                return null;
+            }
+            string longName;
+            if (_memberNames.TryGetValue(name, out longName))
+            {
+                return _provider.GetMemberByLongName(longName);
+            }
+            return null;
+        }
+
+        public Activator Activator { get; set; }
+        public AddToCollection CollectionAdd { get; set; }
+        public AddToDictionary DictionaryAdd { get; set; }
+
+        public void SetIsReturnTypeStub()
+        {
+            IsReturnTypeStub = true;
+        }
+
+        public void SetIsLocalType()
+        {
+            IsLocalType = true;
+        }
+
+        public void AddMemberName(string shortName)
+        {
+            if(_memberNames == null)
+            {
+                _memberNames =  new Dictionary<string,string>();
+            }
+            _memberNames.Add(shortName, FullName + "." + shortName);
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks","4.0.0.0")]
+    [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    internal class XamlMember : IXamlMember
+    {
+        string _name;
+
+        public XamlMember(XamlTypeInfoProvider provider, string name, string typeName)
+        {
+            _name = name;
+            TypeName = typeName;
+        }
+
+        public string Name { get { return _name; } }
+        public string TypeName { get; private set; }
+        public bool IsReadOnly { get; private set; }
+
+        public void SetIsReadOnly()
+        {
+            IsReadOnly = true;
+        }
+
+        public Getter Getter { get; set; }
+        public Setter Setter { get; set; }
+
+        public object GetValue(object instance)
+        {
+            if (Getter != null)
+                return Getter(instance);
+            else
+                throw new InvalidOperationException("GetValue");
         }
     }
 }
