@@ -42,12 +42,12 @@ namespace Windows.UI.Xaml
                 string line;
                 while ((line = Console.In.ReadLine()) != null)
                 {
+                    line = line.Trim();
                     if (Picker != null)
                     {
-                        Pick(line.Trim());
+                        Pick(line);
                         continue;
                     }
-                    line = line.Trim();
                     if (line == "quit")
                         return;
                     if (line == "back")
