@@ -171,13 +171,16 @@ namespace HowOld
 
                     // The service gets its own stream. The bitmap is given a separate one from
                     // OpenReadAsync, so decoding for display does not move this stream's position.
-                    var streamImage = await file.OpenStreamForReadAsync();
+                    using var streamImage = await file.OpenStreamForReadAsync();
                     this.prLoading.Visibility = Visibility.Visible;
                     // Lets the MaxImageSize and ResultCollection bindings inside grContent resolve
                     // against this page.
                     grContent.DataContext = this;
                     var bmpDisplay = this.bmpDisplay;
-                    bmpDisplay.SetSource(await file.OpenReadAsync());
+                    using (var displayStream = await file.OpenReadAsync())
+                    {
+                        bmpDisplay.SetSource(displayStream);
+                    }
 
                     // The result is used twice: raw into DetectedFaces and scaled into
                     // ResultCollection. An empty result leaves both collections empty.
@@ -224,8 +227,9 @@ namespace HowOld
                 }
                 catch(Exception ex)
                 {
-                    // Any read or service failure ends here with no message. The finally block
+                    // Any read or service failure ends here and says so. The finally block
                     // still hides the progress bar.
+                    new MessageDialog(rsLoader.GetString("DetectFailed")).ShowAsync();
                     return;
                 }
                 finally

@@ -43,7 +43,10 @@ namespace HowOld
             this.sharePic = e.NavigationParameter as StorageFile;
             if (this.sharePic != null)
             {
-                this.bmpShare.SetSource(await this.sharePic.OpenReadAsync());
+                using (var stream = await this.sharePic.OpenReadAsync())
+                {
+                    this.bmpShare.SetSource(stream);
+                }
             }
         }
 

@@ -22,6 +22,11 @@ namespace Logger
         private static object locker = new object();
 
         private ThreadPoolTimer timer;
+        /// <summary>
+        /// True while a tick's post is open, so a later tick neither posts the same items again
+        /// nor dequeues for them.
+        /// </summary>
+        private volatile bool posting;
 
         private Queue<LogItem> logQueue;
         private const int LOG_FRESH_INTERVAL = 30;
@@ -107,8 +112,11 @@ namespace Logger
             // WriteLog is not blocked meanwhile.
             lock (locker)
             {
+                if (posting)
+                    return;
                 //引用类型需要深拷贝这里是浅拷贝
                 logs = logQueue.ToList();
+                posting = logs.Count > 0;
             }
 
             if (logs.Count <= 0)
@@ -130,6 +138,7 @@ namespace Logger
                     }
                 }
             }
+            posting = false;
         }
 
         /// <summary>
@@ -145,7 +154,7 @@ namespace Logger
                     Logs = logs, Token = token
                 };
                
-                Windows.Web.Http.HttpClient httpClient = new Windows.Web.Http.HttpClient();
+                using Windows.Web.Http.HttpClient httpClient = new Windows.Web.Http.HttpClient();
                 DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(LogInputCollection));
                 MemoryStream stream = new MemoryStream();
                 serializer.WriteObject(stream, logInput);
@@ -157,7 +166,7 @@ namespace Logger
                 Uri resourceUri = new Uri(Environment.GetEnvironmentVariable("LOGRT_API_URL") ?? LogApiUrl);
 
                 //Send POST request.
-                var httpResponse = await httpClient.PostAsync(resourceUri, postContent);
+                using var httpResponse = await httpClient.PostAsync(resourceUri, postContent);
 
                 if (httpResponse.IsSuccessStatusCode)
                     return true;

@@ -99,14 +99,18 @@ namespace Windows.Web.Http
         public HttpContentHeaderCollection Headers { get; private set; }
     }
 
-    public sealed class HttpResponseMessage
+    public sealed class HttpResponseMessage : global::System.IDisposable
     {
         public bool IsSuccessStatusCode { get; internal set; }
+
+        public void Dispose()
+        {
+        }
     }
 
-    public sealed class HttpClient
+    public sealed class HttpClient : global::System.IDisposable
     {
-        static readonly global::System.Net.Http.HttpClient client = new global::System.Net.Http.HttpClient();
+        readonly global::System.Net.Http.HttpClient client = new global::System.Net.Http.HttpClient();
 
         public async Task<HttpResponseMessage> PostAsync(global::System.Uri uri, IHttpContent content)
         {
@@ -116,6 +120,11 @@ namespace Windows.Web.Http
             {
                 return new HttpResponseMessage { IsSuccessStatusCode = response.IsSuccessStatusCode };
             }
+        }
+
+        public void Dispose()
+        {
+            client.Dispose();
         }
     }
 }

@@ -89,9 +89,9 @@ namespace HowOld.Tests
         }
 
         [Fact]
-        public void AFileThatIsNoPictureShowsNoResultAndAnEmptyPickChangesNothing()
+        public void AFileThatIsNoPictureSaysSoAndAnEmptyPickChangesNothing()
         {
-            Assert.EndsWith(Pick(MainPage) + Result, Run("tap Pick a photo", Data("not-a-picture.png")));
+            Assert.EndsWith(Pick(MainPage) + "dialog: The faces in this photo could not be read. Please try again.\n" + Result, Run("tap Pick a photo", Data("not-a-picture.png")));
             Assert.Equal(MainPage + Pick(MainPage) + MainPage, Run("tap Pick a photo", ""));
         }
 

@@ -96,6 +96,23 @@ namespace HowOld.Tests
         }
 
         [Fact]
+        public void ATickWhileAPostIsOpenSendsNothingTwice()
+        {
+            LogAgent agent = LogAgent.GetInstance();
+            agent.WriteLog("slow item");
+            server.Start();  // takes the posts but answers none yet
+            agent.Fresh(null);
+            Thread.Sleep(500);
+            agent.Fresh(null);
+            Thread.Sleep(500);
+            Task.Run(() => LogServer.Program.Serve(server, received));
+
+            WaitFor("Event=slow item ");
+            Thread.Sleep(500);
+            Assert.Single(Regex.Matches(Received(), "Event=slow item "));
+        }
+
+        [Fact]
         public void InitSetsTheTokenEachPostCarriesAndABlankTokenKeepsIt()
         {
             LogAgent agent = LogAgent.GetInstance();
