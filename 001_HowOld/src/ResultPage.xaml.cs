@@ -423,7 +423,7 @@ namespace HowOld
         public void NavigateToFilePage()
         {
             var wechatImpl = new WeChatSDKImpl();
-            wechatImpl.hanlder(this.FileEvent);
+            wechatImpl.handler(this.FileEvent);
         }
 
         private async void shareToWeibo_Btn_Click(object sender, RoutedEventArgs e)

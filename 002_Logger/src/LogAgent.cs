@@ -42,7 +42,7 @@ namespace Logger
         {
             logQueue = new Queue<LogItem>();
             DeviceID = LogHelper.GetUniqueDeviceId();
-            Market = LogHelper.GetPerferedLanguage();
+            Market = LogHelper.GetPreferredLanguage();
             Version = LogHelper.GetVersionString();
             var period = TimeSpan.FromSeconds(LOG_FRESH_INTERVAL);
             // The timer starts in the constructor, so the first post can happen 30 seconds after

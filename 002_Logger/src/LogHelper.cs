@@ -28,7 +28,7 @@ namespace Logger
         /// Lowercases the first preferred language and maps "zh-hans-cn" to "zh-cn". Returns null
         /// when no language is listed.
         /// </summary>
-        public static string GetPerferedLanguage()
+        public static string GetPreferredLanguage()
         {
             var preferredLanguage = ApplicationLanguages.Languages;
 

@@ -133,9 +133,9 @@ namespace HowOld.Tests
             try
             {
                 CultureInfo.CurrentUICulture = new CultureInfo("zh-Hans-CN");
-                Assert.Equal("zh-cn", LogHelper.GetPerferedLanguage());
+                Assert.Equal("zh-cn", LogHelper.GetPreferredLanguage());
                 CultureInfo.CurrentUICulture = new CultureInfo("de-DE");
-                Assert.Equal("de-de", LogHelper.GetPerferedLanguage());
+                Assert.Equal("de-de", LogHelper.GetPreferredLanguage());
             }
             finally
             {

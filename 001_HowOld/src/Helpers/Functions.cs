@@ -49,10 +49,10 @@ namespace HowOld.Helpers
                 using (IRandomAccessStream accessStream = await file.OpenAsync(FileAccessMode.ReadWrite))
                 {
                     BitmapPropertySet propertySet = new BitmapPropertySet();
-                    BitmapTypedValue value1 = new BitmapTypedValue(PngFilterMode.Adaptive, Windows.Foundation.PropertyType.UInt8);
-                    BitmapTypedValue value2 = new BitmapTypedValue(true, Windows.Foundation.PropertyType.Boolean);
-                    propertySet.Add("FilterOption", value1);
-                    propertySet.Add("InterlaceOption", value2);
+                    BitmapTypedValue filterOption = new BitmapTypedValue(PngFilterMode.Adaptive, Windows.Foundation.PropertyType.UInt8);
+                    BitmapTypedValue interlaceOption = new BitmapTypedValue(true, Windows.Foundation.PropertyType.Boolean);
+                    propertySet.Add("FilterOption", filterOption);
+                    propertySet.Add("InterlaceOption", interlaceOption);
                     BitmapEncoder encoder = await BitmapEncoder.CreateAsync(BitmapEncoder.PngEncoderId, accessStream, propertySet);
                     // RenderTargetBitmap pixels are BGRA8 premultiplied, so the format and alpha
                     // mode must match or colours will be wrong.

@@ -11,7 +11,7 @@ namespace HowOld.Helpers
     /// </summary>
     public class WeChatSDKImpl : WXEntryBase
     {
-        public async void hanlder(FileActivatedEventArgs args)
+        public async void handler(FileActivatedEventArgs args)
         {
             using (var reply = await args.Files[0].OpenStreamForReadAsync())
             {
