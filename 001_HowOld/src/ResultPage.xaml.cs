@@ -176,7 +176,6 @@ namespace HowOld
                     // Lets the MaxImageSize and ResultCollection bindings inside grContent resolve
                     // against this page.
                     grContent.DataContext = this;
-                    var bmpDisplay = this.bmpDisplay;
                     using (var displayStream = await file.OpenReadAsync())
                     {
                         bmpDisplay.SetSource(displayStream);
@@ -283,29 +282,23 @@ namespace HowOld
 
                     int wxSdkVersion = 0;
 
-                    WXBaseMessage wxBaseMsg = null;
-
                     WXImageMessage localImage = new WXImageMessage();
 
 
                     localImage.Title = rsLoader.GetString("ShareToWeixinTitle");
                     localImage.Description = rsLoader.GetString("ShareToWeixinDescription");
                     // readRes returns null on failure, so the thumbnail can be null here.
-                    var thumbData = await readRes("ms-appx:///Assets/Tiles/HOWOLD_tile170_170.png");
-                    localImage.ThumbData = thumbData;
-                    var imgData = await ResultPage.readFromFile(this.sharePic);
-                    localImage.ImageData = imgData;
-                    wxBaseMsg = localImage;
+                    localImage.ThumbData = await readRes("ms-appx:///Assets/Tiles/HOWOLD_tile170_170.png");
+                    localImage.ImageData = await ResultPage.readFromFile(this.sharePic);
                     try
                     {
-                        var req = new SendMessageToWX.Req(wxBaseMsg, wxSdkVersion);
+                        var req = new SendMessageToWX.Req(localImage, wxSdkVersion);
                         var api = WXAPIFactory.CreateWXAPI(appID);
                         api.SendReq(req, "wechat");
                     }
                     catch (WXException ex)
                     {
-                        MessageDialog msg = null;
-                        msg = new MessageDialog(rsLoader.GetString("ShareFailed"));
+                        MessageDialog msg = new MessageDialog(rsLoader.GetString("ShareFailed"));
                         // Not awaited, so the handler goes on and re-enables the button while the
                         // dialog is open.
                         msg.ShowAsync();
@@ -364,8 +357,7 @@ namespace HowOld
                 StorageFile file = await StorageFile.GetFileFromApplicationUriAsync(uri);
                 if (file == null)
                     return null;
-                var data = await readFromFile(file);                
-                return data;
+                return await readFromFile(file);
             }
             catch (Exception ex)
             {

@@ -47,12 +47,11 @@ namespace Logger
         public static string GetVersionString()
         {
             // Four-part package version, for example 1.2.3.0.
-            string version = string.Format("{0}.{1}.{2}.{3}",
+            return string.Format("{0}.{1}.{2}.{3}",
             Package.Current.Id.Version.Major,
             Package.Current.Id.Version.Minor,
             Package.Current.Id.Version.Build,
             Package.Current.Id.Version.Revision);
-            return version;
         }
     }
 }
